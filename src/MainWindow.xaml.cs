@@ -40,7 +40,7 @@ namespace GoogleAuthorizer
             try
             {
                 OpenFileDialog dlg = new OpenFileDialog() { DefaultExt = ".json", Filter = "JSON Files (*.json)|*.json" };
-                var result = dlg.ShowDialog();
+                dlg.ShowDialog();
                 string filename = dlg.FileName;
                 // An empty name means the dialog was cancelled, so nothing is changed.
                 if (!string.IsNullOrEmpty(filename))
