@@ -46,7 +46,7 @@ namespace GoogleAuthorizer
                 if (!string.IsNullOrEmpty(filename))
                 {
                     fileTextBox.Text = filename;
-                    using (var fs = new System.IO.FileStream(dlg.FileName, FileMode.Open, FileAccess.Read))
+                    using (var fs = new FileStream(dlg.FileName, FileMode.Open, FileAccess.Read))
                     {
                         Mouse.OverrideCursor = Cursors.Wait;
                         var credentials = await GetCredentials(fs);
