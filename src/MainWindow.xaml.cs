@@ -25,7 +25,7 @@ namespace GoogleAuthorizer
         }
 
         /// <summary>
-        /// Changing these scopes needs a new consent, which the cache cleanup above always forces.
+        /// Changing these scopes needs a new consent, which the cache cleanup in GetCredentials always forces.
         /// </summary>
         public static string[] Scopes =
             {
